@@ -35,4 +35,12 @@ static class Scene
     {
         return Player.objects.Find(o => o.name == name).activeSelf;
     }
+
+    public static void Check(bool shown, params string[] names)
+    {
+        foreach (string name in names)
+        {
+            Assert.True(Shown(name) == shown, name + (shown ? " hidden" : " shown"));
+        }
+    }
 }
