@@ -241,7 +241,7 @@ public class Main_Menu : MonoBehaviour {
         {
             soundonbtn.SetActive(true);
             soundoffbtn.SetActive(false);
-            AudioListener.pause = true;
+            AudioListener.pause = false;
             PlayerPrefs.SetInt("SOUND", 3);
             print("playerprefs for sound 3 on btn click: " + PlayerPrefs.GetInt("SOUND"));
         }
@@ -249,7 +249,7 @@ public class Main_Menu : MonoBehaviour {
         {
             soundoffbtn.SetActive(true);
             soundonbtn.SetActive(false);
-            AudioListener.pause = false;
+            AudioListener.pause = true;
             PlayerPrefs.SetInt("SOUND", 2);
             print("playerprefs for sound 2 on btn click: " + PlayerPrefs.GetInt("SOUND"));
         }
