@@ -20,7 +20,7 @@ public class Main_Menu : MonoBehaviour {
     [SerializeField]
     GameObject[] RulesObj;
     int count;
-    AudioSource ads;
+    AudioSource audioSource;
     [SerializeField]
     AudioClip click;
     public static bool iscomputer = false;
@@ -87,7 +87,7 @@ public class Main_Menu : MonoBehaviour {
         // Time.timeScale carries across scene loads, so this undoes the 0 left by the pause screen
         // when it returns here.
         Time.timeScale = 1;
-        ads = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
 
         // A stored "Back" of 1 opens mode selection instead of the main buttons. It is cleared at
         // once, so this happens only once.
@@ -155,7 +155,7 @@ public class Main_Menu : MonoBehaviour {
         if (Input.GetKeyDown(KeyCode.Escape) && isfirst)
         {
             print("is first print");
-            ads.PlayOneShot(click);
+            audioSource.PlayOneShot(click);
             Rules_Button.SetActive(true);
             Set_Button.SetActive(true);
             PlayBtn.SetActive(true);
@@ -171,7 +171,7 @@ public class Main_Menu : MonoBehaviour {
             && (soundonbtn.activeSelf == false || soundoffbtn.activeSelf == false))
         {
             print("test");
-            ads.PlayOneShot(click);
+            audioSource.PlayOneShot(click);
             quitDialog.SetActive(true);
             menuButtons.SetActive(false);
             ADSmana.Instance.Levelquit();
@@ -180,7 +180,7 @@ public class Main_Menu : MonoBehaviour {
         else if (Input.GetKeyDown(KeyCode.Escape) && quitDialog.activeSelf == true
             && (soundonbtn.activeSelf == false || soundoffbtn.activeSelf == false))
         {
-            ads.PlayOneShot(click);
+            audioSource.PlayOneShot(click);
             quitDialog.SetActive(false);
             menuButtons.SetActive(true);
         }
@@ -189,7 +189,7 @@ public class Main_Menu : MonoBehaviour {
             && (soundonbtn.activeSelf == false || soundoffbtn.activeSelf == false))
         {
             print("selection print");
-            ads.PlayOneShot(click);
+            audioSource.PlayOneShot(click);
             PlayerPrefs.SetInt("Back", 0);
             SelectMode.SetActive(false);
             menuButtons.SetActive(true);
@@ -199,7 +199,7 @@ public class Main_Menu : MonoBehaviour {
             && (soundonbtn.activeSelf == false || soundoffbtn.activeSelf == false))
         {
             print("rules print");
-            ads.PlayOneShot(click);
+            audioSource.PlayOneShot(click);
             menuButtons.SetActive(true);
             Rules_Panel.SetActive(false);
         }
