@@ -12,7 +12,7 @@ public class Main_Menu : MonoBehaviour {
     public GameObject Rules_Panel;
     public GameObject Share_Button, Rate_Button, Comp_Button, Local_Button, Rules_Button, Sound_Button, Set_Button;
     public GameObject rateus;
-    bool isfirst;
+    bool isSettingsOpen;
     [SerializeField]
     GameObject SelectMode;
     [SerializeField]
@@ -152,7 +152,7 @@ public class Main_Menu : MonoBehaviour {
 
         // Only the first matching branch runs per frame. An open settings row is closed before any
         // other back action.
-        if (Input.GetKeyDown(KeyCode.Escape) && isfirst)
+        if (Input.GetKeyDown(KeyCode.Escape) && isSettingsOpen)
         {
             print("is first print");
             audioSource.PlayOneShot(click);
@@ -164,7 +164,7 @@ public class Main_Menu : MonoBehaviour {
             Sound_Button.SetActive(false);
 
             rateus.SetActive(true);
-            isfirst = false;
+            isSettingsOpen = false;
         }
 
         else if (Input.GetKeyDown(KeyCode.Escape) && menuButtons.activeSelf == true && quitDialog.activeSelf == false && Rules_Panel.activeSelf == false
@@ -262,15 +262,15 @@ public class Main_Menu : MonoBehaviour {
 
     public void Setting_Button()
     {
-        // Toggles the settings row. isfirst is true while both sound buttons are shown.
-        if (isfirst == false)
+        // Toggles the settings row. isSettingsOpen is true while both sound buttons are shown.
+        if (isSettingsOpen == false)
         {
             soundonbtn.SetActive(true);
             soundoffbtn.SetActive(true);
             Rules_Button.SetActive(false);
             PlayBtn.SetActive(false);
             rateus.SetActive(false);
-            isfirst = true;
+            isSettingsOpen = true;
         }
 
         else
@@ -281,7 +281,7 @@ public class Main_Menu : MonoBehaviour {
             Sound_Button.SetActive(false);
 
             rateus.SetActive(true);
-            isfirst = false;
+            isSettingsOpen = false;
         }
     }
     public void Rules()
